@@ -31,9 +31,8 @@ namespace SolmeTix.Cookies.Android
 			}
 			catch { }
 
-			var mgr = CookieManager.Instance;
 			CookieManager.SetAcceptFileSchemeCookies(true);
-			mgr.SetAcceptCookie(true);
+			Manager.SetAcceptCookie(true);
 		}
 		
 		public void SetCookie (Cookie cookie)
