@@ -41,13 +41,15 @@ namespace Android.Webkit
 		public void SetCookie (string url, string value)
 		{
 			var parts = value.Split ("; expires=");
-			cookies.RemoveAll (c => c.Host == Host (url) && c.Pair.Split ('=')[0] == parts[0].Split ('=')[0]);
-			cookies.Add ((Host (url), parts[0], parts.Length > 1 ? DateTimeOffset.Parse (parts[1]) : null));
+			var host = Host (url);
+			cookies.RemoveAll (c => c.Host == host && c.Pair.Split ('=')[0] == parts[0].Split ('=')[0]);
+			cookies.Add ((host, parts[0], parts.Length > 1 ? DateTimeOffset.Parse (parts[1]) : null));
 		}
 
 		public string GetCookie (string url)
 		{
-			var found = string.Join ("; ", cookies.FindAll (c => c.Host == Host (url)).ConvertAll (c => c.Pair));
+			var host = Host (url);
+			var found = string.Join ("; ", cookies.FindAll (c => c.Host == host).ConvertAll (c => c.Pair));
 			return found == "" ? null : found;
 		}
 
